@@ -14,6 +14,11 @@ public class LayerAutoOrder : MonoBehaviour
     [SerializeField] private Start _startFrom;
     [SerializeField] private int _startOrder;
 
+    void Awake()
+    {
+        UpdateOrder();
+    }
+
     void UpdateOrder()
     {
         int order = _startOrder;

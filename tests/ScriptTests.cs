@@ -1,9 +1,11 @@
 using System;
 using System.Collections;
+using System.Reflection;
 using Rentetor.Extensions;
 using Rentetor.Extensions.UI;
 using Rentetor.Tools;
 using UnityEngine;
+using UnityEngine.Rendering;
 using UnityEngine.UI;
 using Xunit;
 
@@ -139,5 +141,27 @@ public class ScriptTests
         Assert.Same(first, Settings.Instance);
         Settings second = ScriptableObject.CreateInstance<Settings>();
         Assert.Same(second, Settings.Instance);
+    }
+
+    [Fact]
+    public void OrdersLayers()
+    {
+        Assert.Equal((0, 1, 0, 2), Order(0, 0, 0));
+        Assert.Equal((8, 9, 0, 10), Order(1, 1, 10));
+    }
+
+    // Children: a SpriteRenderer, nothing, a SortingGroup with a SpriteRenderer, a SpriteRenderer.
+    static (int, int, int, int) Order(int order, int startFrom, int startOrder)
+    {
+        GameObject parent = new GameObject();
+        LayerAutoOrder layers = parent.AddComponent<LayerAutoOrder>();
+        foreach ((string name, int value) in new[] { ("_order", order), ("_startFrom", startFrom), ("_startOrder", startOrder) })
+            typeof(LayerAutoOrder).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(layers, value);
+        GameObject[] children = { new GameObject(), new GameObject(), new GameObject(), new GameObject() };
+        foreach (GameObject child in children) child.transform.SetParent(parent.transform);
+        SortingGroup group = children[2].AddComponent<SortingGroup>();
+        SpriteRenderer first = children[0].AddComponent<SpriteRenderer>(), grouped = children[2].AddComponent<SpriteRenderer>(), last = children[3].AddComponent<SpriteRenderer>();
+        parent.SendMessage("Awake");
+        return (first.sortingOrder, group.sortingOrder, grouped.sortingOrder, last.sortingOrder);
     }
 }
