@@ -1,5 +1,6 @@
 // A plain stand-in for the Unity engine, not the engine: only the types and members that src/,
-// the example and the tests call. The host sets Time.deltaTime and sends Awake itself.
+// the example and the tests call. The host sets Time.deltaTime and sends Awake; CreateInstance sends
+// OnEnable, as the engine does when it creates or loads an asset.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,7 +8,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    [AttributeUsage(AttributeTargets.Field)]
     public class SerializeField : Attribute { }
 
     public static class Mathf
@@ -91,18 +91,12 @@ namespace UnityEngine
     public class Transform : Component
     {
         readonly List<Transform> children = new List<Transform>();
-        Transform parent;
 
         public int childCount => children.Count;
 
         public Transform GetChild(int index) { return children[index]; }
 
-        public void SetParent(Transform parent)
-        {
-            this.parent?.children.Remove(this);
-            this.parent = parent;
-            parent?.children.Add(this);
-        }
+        public void SetParent(Transform parent) { parent.children.Add(this); }
     }
 
     public class MonoBehaviour : Component { }
@@ -119,7 +113,6 @@ namespace UnityEngine
 
     public class ScriptableObject : Object
     {
-        /// <summary>Sends OnEnable, as the engine does when it creates or loads an asset.</summary>
         public static T CreateInstance<T>() where T : ScriptableObject, new()
         {
             T instance = new T();
@@ -141,6 +134,6 @@ namespace UnityEngine.UI
 {
     public class Button : MonoBehaviour
     {
-        public bool interactable = true;
+        public bool interactable;
     }
 }
