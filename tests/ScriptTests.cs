@@ -16,7 +16,7 @@ public class ScriptTests
     [Fact]
     public void BoundsFloats()
     {
-        Assert.True((0.1f + 0.2f).Approximately(0.3f));
+        Assert.True(1f.Approximately(1.0000001f));
         Assert.False(1f.Approximately(1.001f));
         Assert.Equal(2f, 5f.Clamp(0f, 2f));
         Assert.Equal(1f, 1.5f.Clamp01());
