@@ -25,8 +25,7 @@ namespace Rentetor.Extensions
             Color origin = renderer.color;
             while (timer < duration)
             {
-                Color c = Color.Lerp(origin, target, timer / duration);
-                renderer.color = c;
+                renderer.color = Color.Lerp(origin, target, timer / duration);
                 yield return null;
                 timer += Time.deltaTime;
             }
@@ -43,8 +42,7 @@ namespace Rentetor.Extensions
             float timer = 0, origin = renderer.color.a;
             while (timer < duration)
             {
-                float f = Mathf.Lerp(origin, target, timer / duration);
-                renderer.SetAlpha(f);
+                renderer.SetAlpha(Mathf.Lerp(origin, target, timer / duration));
                 yield return null;
                 timer += Time.deltaTime;
             }
